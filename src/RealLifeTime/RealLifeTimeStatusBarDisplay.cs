@@ -96,7 +96,7 @@ m_clockLabel.style.color = Color.white;
 
     if (!File.Exists(configFile))
     {
-        // Writing fails if the RealLifeTime folder does not exist, since it is never created here.
+        Directory.CreateDirectory(modDataFolder);
         File.WriteAllText(configFile, "ClockPosition=TopRight");
         return "TopRight";
     }
